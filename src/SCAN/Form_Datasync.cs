@@ -47,7 +47,7 @@ namespace SCAN
 
             // Directory of the main module, without its trailing backslash.
             string path_name = this.GetType().Assembly.GetModules()[0].FullyQualifiedName;
-            int pos_last_slash = path_name.LastIndexOf("\\");
+            int pos_last_slash = path_name.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             AppPath = path_name.Substring(0, pos_last_slash);
 
             // setButtonUI and setButtonUIReady repaint through this field, so they rely on Load
@@ -300,7 +300,7 @@ namespace SCAN
                     btnConnectPC_Click(sender, e);
                     break;
                 case "F2":
-                    btnSetting_Click(sender, e);
+                    btnExport_Click(sender, e);
                     break;
                 case "F3":
                     btnExport_Click(sender, e);

@@ -127,7 +127,7 @@ namespace SCAN
 
             string execPath = this.GetType().Assembly.GetModules()[0].FullyQualifiedName;
 
-            int index = execPath.LastIndexOf(@"\");
+            int index = execPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             AppPath = execPath.Substring(0, index);
 
             SetUserInfo();
@@ -192,6 +192,7 @@ namespace SCAN
             switch (name)
             {
                 case "Return":
+                case "Enter":
                     this.btnLogin_Click(sender, e);
 
                     break;

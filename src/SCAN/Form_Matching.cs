@@ -12,10 +12,8 @@ using Bt.ScanLib;
 
 using SCAN.Data.DataAccess;
 using SCAN.Data.DataModel;
-using SCAN.Data.DataQuery;
 using SCAN.lib;
 
-using SCAN.DALRONOR;
 using System.Threading;
 
 using System.Net.Sockets;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using SCAN.lib;
-using btCommLibNet;
 using TowerLightSignal;
 
 namespace SCAN
