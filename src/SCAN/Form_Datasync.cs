@@ -297,7 +297,7 @@ namespace SCAN
             switch (code)
             {
                 case "F1":
-                    btnConnectPC_Click(sender, e);
+                    btnConnectPC_Click(btnConnectPC, e);
                     break;
                 case "F2":
                     btnExport_Click(sender, e);

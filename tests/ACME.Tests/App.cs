@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -54,6 +55,49 @@ namespace ACME.Tests
         protected static void Sql(Form_Login login, string sql)
         {
             Bt.FileLib.SQLite.btSQLiteExecute(SqliteDb.openDB(login.DB_FILE), new StringBuilder(sql));
+        }
+
+        /// <summary>
+        /// Logs the operator in and gives the Main Menu.
+        /// </summary>
+        protected Form_Menu LogIn()
+        {
+            Get<ComboBox>(login, "txtUsername").Text = "OP01";
+            Get<TextBox>(login, "txtPassword").Text = "1111";
+            Get<Button>(login, "btnLogin").PerformClick();
+            return Open<Form_Menu>();
+        }
+
+        protected static List<string[]> Rows(string sql)
+        {
+            List<string[]> rows = new List<string[]>();
+            SqliteDb.query(sql, ref rows);
+            return rows;
+        }
+
+        protected static void Scan(params string[] scans)
+        {
+            foreach (string scan in scans)
+                Bt.ScanLib.Control.Scan(scan);
+        }
+
+        /// <summary>
+        /// Runs the action and gives what it wrote to standard output.
+        /// </summary>
+        protected static string Output(Action action)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
         }
 
         protected static T Get<T>(Form form, string name) where T : Control
