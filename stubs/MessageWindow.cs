@@ -27,7 +27,7 @@ namespace Microsoft.WindowsCE.Forms
         }
 
         /// <summary>
-        /// Sends the message to every window on the calling thread.
+        /// Sends the message to every window, on the calling thread.
         /// </summary>
         internal static void Send(int msg, IntPtr wParam)
         {

@@ -21,6 +21,7 @@ namespace ACME.Tests
         protected App()
         {
             Reset();
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Directory.CreateDirectory(DeviceDir + "in");
             if (!File.Exists(DeviceDir + "in/Settings.csv"))
                 File.Copy("in/Settings.csv", DeviceDir + "in/Settings.csv");
@@ -30,7 +31,7 @@ namespace ACME.Tests
             login.USER_INFO_FILE = Path.GetFullPath("in/UserInfo.csv");
             login.CSV_EXPORT_DIR = Path.GetFullPath("out") + "/";
             File.Delete(login.DB_FILE);
-            Sql(login, File.ReadAllText("ACMEDB.sql"));
+            Sql(File.ReadAllText("ACMEDB.sql"));
             login.Show();
         }
 
@@ -52,7 +53,7 @@ namespace ACME.Tests
             Users.GetInstance().Clear();
         }
 
-        protected static void Sql(Form_Login login, string sql)
+        protected void Sql(string sql)
         {
             Bt.FileLib.SQLite.btSQLiteExecute(SqliteDb.openDB(login.DB_FILE), new StringBuilder(sql));
         }

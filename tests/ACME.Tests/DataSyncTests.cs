@@ -23,7 +23,7 @@ namespace ACME.Tests
         [Fact]
         public void ExportWritesEveryRowNumberedAndEmptiesTheTable()
         {
-            Sql(login, "INSERT INTO ProductMatching VALUES ('13/12/2026', '10:00:00', 'TAG001', 'MRO-100', 'MRO-100', '1234567', '1234567', '1', 'OP01', 'OK'),"
+            Sql("INSERT INTO ProductMatching VALUES ('13/12/2026', '10:00:00', 'TAG001', 'MRO-100', 'MRO-100', '1234567', '1234567', '1', 'OP01', 'OK'),"
                 + " ('13/12/2026', '10:01:00', 'TAG001', 'MRO-100', 'MRO-100', '7654321', '7654322', '1', 'OP01', 'NG')");
 
             Assert.Equal("Export Success.", Message(() => Key(datasync, Keys.F2)));

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using SCAN;
+using SCAN.lib;
 using Xunit;
 
 namespace ACME.Tests
@@ -11,7 +12,7 @@ namespace ACME.Tests
 
         public MatchingTests()
         {
-            Sql(login, "INSERT INTO ProductMaster (TAG, Model) VALUES ('TAG001', 'MRO-100'), ('TAG002', 'RE-200')");
+            Sql("INSERT INTO ProductMaster (TAG, Model) VALUES ('TAG001', 'MRO-100'), ('TAG002', 'RE-200')");
             Key(LogIn(), Keys.F1);
             matching = Open<Form_Matching>();
         }
@@ -24,6 +25,8 @@ namespace ACME.Tests
         [Fact]
         public void MatchedItemIsStoredOkSignalledAndCleared()
         {
+            // As at the program's start, the first query opens the database.
+            SqliteDb.closeDB();
             string output = Output(() => Scan("TAG001", "MRO-100", "MRO-100", "1234567", "1234567"));
 
             string[] row = Assert.Single(Rows("SELECT TAG, ModelAtBox, ModelAtProduct, SerialAtProduct, SerialAtBox, Qty, UserID, Status FROM ProductMatching"));

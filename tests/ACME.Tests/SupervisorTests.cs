@@ -8,7 +8,7 @@ namespace ACME.Tests
     {
         public SupervisorTests()
         {
-            Sql(login, "INSERT INTO ProductMaster (TAG, Model) VALUES ('TAG001', 'MRO-100')");
+            Sql("INSERT INTO ProductMaster (TAG, Model) VALUES ('TAG001', 'MRO-100')");
             Key(LogIn(), Keys.F1);
         }
 
