@@ -90,9 +90,9 @@ namespace SCAN
                 System.Threading.Thread.Sleep(1000);
             }
 
-            // A zero counter means every poll was used up. The button is then reset to its idle
+            // A cradle still not ready after every poll was used up resets the button to its idle
             // colour.
-            if (timeout_open_usb == 0)
+            if (BtCommLib.checkUsbStatus() != 1)
             {
                 MessageBox.Show("Please attach it on the cradle.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 
@@ -153,9 +153,11 @@ namespace SCAN
 
                 List<TankAndMaterialMasterModel> TankAndMasterList = new List<TankAndMaterialMasterModel>();
                 // The delete runs before any file is read, so rows that are added later come only
-                // from these files.
+                // from these files. The delete and the inserts are one transaction: an import that
+                // fails never reaches COMMIT, and closeDB below rolls it back to the old rows.
                 StringBuilder delete_sql = AddAccess.Instant.DeleteAllTankAndMaterialMaster();
                 int dbHandleDel = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
+                Bt.FileLib.SQLite.btSQLiteExecute(dbHandleDel, new StringBuilder("BEGIN"));
                 int dbResultDel = Bt.FileLib.SQLite.btSQLiteExecute(dbHandleDel, delete_sql);
 
                 foreach (FileInfo file_info in file_info_list)
@@ -200,6 +202,7 @@ namespace SCAN
                         }
                     }
                 }
+                Bt.FileLib.SQLite.btSQLiteExecute(dbHandleDel, new StringBuilder("COMMIT"));
             }
             catch (Exception ex)
             {
@@ -235,6 +238,11 @@ namespace SCAN
                 StringBuilder deleteReport = AddAccess.Instant.getDeleteafterExport();
                 int dbHandleReport = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                 int dbResultReport = Bt.FileLib.SQLite.btSQLiteExecute(dbHandleReport, deleteReport);
+                if (dbResultReport != 0)
+                {
+                    MessageBox.Show("Error:" + dbResultReport);
+                    return;
+                }
                 MessageBox.Show("Export Success.");
             }
             catch (Exception ex)
@@ -260,8 +268,8 @@ namespace SCAN
             if (export_data.Count > 0)
             {
                 // buffer_dir is joined to the name directly, so it must end with a separator.
-                // Minute 5, second 7 and millisecond 42 give the suffix "5742".
-                using (StreamWriter objSW = File.AppendText(buffer_dir + "ResultData_" + DateTime.Now.ToString("dd-M-yyyy") + "_" + DateTime.Now.Minute + DateTime.Now.Second + DateTime.Now.Millisecond + ".csv"))
+                // 09:05:07.042 gives the suffix "090507042".
+                using (StreamWriter objSW = File.AppendText(buffer_dir + "ResultData_" + DateTime.Now.ToString("dd-M-yyyy") + "_" + DateTime.Now.ToString("HHmmssfff") + ".csv"))
                 {
                     objSW.WriteLine(Schedule.getCsvHeaderColumnName(","));
 
@@ -277,8 +285,9 @@ namespace SCAN
 
                         foreach (String col in new_row)
                         {
-                            // Every value, including the row number, is wrapped in double quotes.
-                            objSW.Write(String.Format("{0}\"{1}\"", first_col ? "" : ",", col));
+                            // Every value, including the row number, is wrapped in double quotes, and a
+                            // quote inside a value is doubled.
+                            objSW.Write(String.Format("{0}\"{1}\"", first_col ? "" : ",", col.Replace("\"", "\"\"")));
                             first_col = false;
                         }
 

@@ -106,8 +106,8 @@ namespace SCAN
             if (ret != 0)
             {
                 MessageBox.Show("Error Connect Bluetooth");
-                btScanLib.OnScan -= new ScanEventHandler(btScanLib_OnScan);
-                btScanLib.Disable();
+                btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
+                btScanLib.Enable();
                 Bt.CommLib.BiCom.btBiComDisconnect();
                 return false;
             }

@@ -345,9 +345,15 @@ namespace SCAN
                     StringBuilder AddStr = AddAccess.Instant.getAddScanData(productmatching1);
 
                     int flag1 = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
-                    // The insert result is not checked, so the OK status and tower signal below
-                    // appear whatever the database returns.
+                    // A failed insert is reported and the box serial is emptied, so scanning it
+                    // again retries the insert; the OK status and tower signal follow only a stored row.
                     Int32 insert = SQLite.btSQLiteExecute(flag1, AddStr);
+                    if (insert != 0)
+                    {
+                        MessageBox.Show("Error:" + insert);
+                        this.tbxSerialNoatBox.Text = string.Empty;
+                        return;
+                    }
 
 
 

@@ -53,6 +53,7 @@ namespace SCAN
             this.lblserialatproduct.Text = serialatproduct;
             this.lblserialatbox.Text = serialatbox;
             this.lblworkingdate.Text = workingdate;
+            this.BackColor = color;
         }
 
         private void ErrorForm_Load(object sender, EventArgs e)
@@ -158,6 +159,11 @@ namespace SCAN
 
                             // execute query 
                             int retSqlq = Bt.FileLib.SQLite.btSQLiteExecute(m_hSQLite, myQueryString);
+                            if (retSqlq != 0)
+                            {
+                                MessageBox.Show("Error:" + retSqlq);
+                                return;
+                            }
 
                             btScanLib.OnScan -= new lib.ScanEventHandler(btScanLib_OnScan);
                             btScanLib.Disable();
@@ -174,6 +180,7 @@ namespace SCAN
 
                             // close current form
                             this.Close();
+                            return;
 
                         }
                         else

@@ -38,6 +38,16 @@ namespace ACME.Tests
         }
 
         [Fact]
+        public void ExportWhoseDeleteFailsIsNotShownAsSuccess()
+        {
+            Sql("INSERT INTO ProductMatching VALUES ('13/12/2026', '10:00:00', 'TAG001', 'MRO-100', 'MRO-100', '1234567', '1234567', '1', 'OP01', 'OK');"
+                + " CREATE TRIGGER locked BEFORE DELETE ON ProductMatching BEGIN SELECT RAISE(ABORT, 'database is locked'); END");
+
+            Assert.Equal("Error:-1", Message(() => Key(datasync, Keys.F2)));
+            Assert.Single(Rows("SELECT * FROM ProductMatching"));
+        }
+
+        [Fact]
         public void ExportWithoutRowsWritesNothing()
         {
             Assert.Equal("Data not found", Message(() => Get<Button>(datasync, "btnExport").PerformClick()));

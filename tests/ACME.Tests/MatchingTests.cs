@@ -37,6 +37,24 @@ namespace ACME.Tests
         }
 
         [Fact]
+        public void FailedInsertIsReportedAndRetriedByScanningTheBoxSerial()
+        {
+            Sql("CREATE TRIGGER full BEFORE INSERT ON ProductMatching BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END");
+            Scan("TAG001", "MRO-100", "MRO-100", "1234567");
+            string message = null;
+            string output = Output(() => message = Message(() => Scan("1234567")));
+
+            Assert.Equal("Error:-1", message);
+            Assert.DoesNotContain("BiCom send", output);
+            Assert.NotEqual("OK", Get<Label>(matching, "lblStatus").Text);
+            Assert.Equal("", Box("tbxSerialNoatBox"));
+
+            Sql("DROP TRIGGER full");
+            Scan("1234567");
+            Assert.Single(Rows("SELECT * FROM ProductMatching WHERE Status = 'OK'"));
+        }
+
+        [Fact]
         public void WrongScansAreRefusedAtTheirStep()
         {
             Assert.Equal("Not found Master", Message(() => Scan("TAG999")));

@@ -51,6 +51,23 @@ namespace ACME.Tests
         }
 
         [Fact]
+        public void FailedInsertKeepsTheSupervisorScreenForAnotherScan()
+        {
+            Scan("TAG001", "MRO-100", "MRO-100", "1234567", "7654321");
+            MsgLeaderScan supervisor = Open<MsgLeaderScan>();
+            Sql("CREATE TRIGGER locked BEFORE INSERT ON ProductMatching BEGIN SELECT RAISE(ABORT, 'database is locked'); END");
+
+            Assert.Equal("Error:-1", Message(() => Scan("LD01")));
+            Assert.False(supervisor.IsDisposed);
+            Assert.Null(Open<Form_Matching>());
+
+            Sql("DROP TRIGGER locked");
+            Scan("LD01");
+            Assert.Single(Rows("SELECT * FROM ProductMatching WHERE Status = 'NG'"));
+            Assert.NotNull(Open<Form_Matching>());
+        }
+
+        [Fact]
         public void OnlyALeaderCodeReleases()
         {
             Scan("TAG001", "MRO-100", "MRO-100", "1234567", "7654321");

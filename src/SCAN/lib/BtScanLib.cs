@@ -121,9 +121,8 @@ namespace SCAN.lib
         private void ScanData_once()
         {
             // Reads every result the library reports and raises onScan once per code. The first
-            // failure stops the loop, but codes already handed out stay delivered. onScan is
-            // called directly, so a handler must be attached first. With none, the call throws and
-            // the catch ends the method, skipping the rest of the codes and the re-enable step.
+            // failure stops the loop, but codes already handed out stay delivered. With no handler
+            // attached, a code is dropped and the reader is still enabled again.
             int result = 0;
             string message = "";
 
@@ -203,7 +202,7 @@ namespace SCAN.lib
                             //Release
                             DeleteObject(ocrImgReport.bitmap);
 
-                            onScan(data);
+                            if (onScan != null) onScan(data);
                         }
                         else
                         {
@@ -224,7 +223,7 @@ namespace SCAN.lib
                                 + "\r\n";
                             //Log output
                             if (Debug) logger.Log(message);          
-                            onScan(data);
+                            if (onScan != null) onScan(data);
                         }
 
                     }

@@ -79,11 +79,11 @@ namespace SCAN.lib
             List<String> matched = new List<String>();
            
             var matches = Regex.Matches(input, pattern, RegexOptions.IgnoreCase);
-            object[] arr = new object[1024];
+            object[] arr = new object[matches.Count * 2 + new Regex(pattern).GetGroupNumbers().Length];
             int index = 0;
             // Each match is given two slots, so the pattern must have exactly one capture group:
-            // the even slot gets the whole match, the odd slot the capture. The 1024-slot array
-            // holds at most 512 matches.
+            // the even slot gets the whole match, the odd slot the capture. The array holds every
+            // match, and the last match's further groups, with a null slot after them.
             foreach (Match m in matches)
             {
                 m.Groups.CopyTo(arr, index);
