@@ -346,7 +346,7 @@ namespace SCAN
 
                     int flag1 = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                     // A failed insert is reported and the box serial is emptied, so scanning it
-                    // again retries the insert; the OK status and tower signal follow only a stored row.
+                    // again retries the insert. The OK status and tower signal follow a stored row.
                     Int32 insert = SQLite.btSQLiteExecute(flag1, AddStr);
                     if (insert != 0)
                     {
