@@ -32,7 +32,7 @@ namespace SCAN
             InitializeComponent();
         }
 
-        private void Form_History_Load(object sender, EventArgs e)
+        private void Form_Datasync_Load(object sender, EventArgs e)
         {
             // A 240-pixel-wide screen gets scaled down, since the layout is drawn for a 478-pixel
             // width.
@@ -155,7 +155,7 @@ namespace SCAN
                 // The delete runs before any file is read, so rows that are added later come only
                 // from these files. The delete and the inserts are one transaction: an import that
                 // fails never reaches COMMIT, and closeDB below rolls it back to the old rows.
-                StringBuilder delete_sql = AddAccess.Instant.DeleteAllTankAndMaterialMaster();
+                StringBuilder delete_sql = AddAccess.Instance.DeleteAllTankAndMaterialMaster();
                 int dbHandleDel = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                 Bt.FileLib.SQLite.btSQLiteExecute(dbHandleDel, new StringBuilder("BEGIN"));
                 int dbResultDel = Bt.FileLib.SQLite.btSQLiteExecute(dbHandleDel, delete_sql);
@@ -194,7 +194,7 @@ namespace SCAN
                                 model.NoHaveTank = fields[8].ToString().Trim();
                                 model.Finish = fields[9].ToString().Trim();
 
-                                StringBuilder insert_sql = AddAccess.Instant.getAddTankAndMaterialMaster(model);
+                                StringBuilder insert_sql = AddAccess.Instance.getAddTankAndMaterialMaster(model);
                                 int dbHandleInsert = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                                 int dbResultInsert = Bt.FileLib.SQLite.btSQLiteExecute(dbHandleInsert, insert_sql);
                             }
@@ -223,7 +223,7 @@ namespace SCAN
         {
             try
             {
-                if (Convert.ToInt32(GetAccess.Instant.getreport()) == 0)
+                if (Convert.ToInt32(GetAccess.Instance.getreport()) == 0)
                 {
                     MessageBox.Show("Data not found");
                     return;
@@ -235,7 +235,7 @@ namespace SCAN
 
                 // This is reached only if the CSV write did not throw, so an exception keeps the
                 // records.
-                StringBuilder deleteReport = AddAccess.Instant.getDeleteafterExport();
+                StringBuilder deleteReport = AddAccess.Instance.getDeleteafterExport();
                 int dbHandleReport = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                 int dbResultReport = Bt.FileLib.SQLite.btSQLiteExecute(dbHandleReport, deleteReport);
                 if (dbResultReport != 0)
@@ -396,7 +396,7 @@ namespace SCAN
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Form_Datasync";
-            this.Load += new System.EventHandler(this.Form_History_Load);
+            this.Load += new System.EventHandler(this.Form_Datasync_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_Datasync_KeyDown);
             this.ResumeLayout(false);
 

@@ -22,7 +22,7 @@ namespace SCAN
     public partial class Form_Matching : Form
     {
         #region Declarations
-        public static Form_Matching Form_Instant_Matching;
+        public static Form_Matching _Form_MatchingInstance;
         BtScanLib btScanLib;
 
         string strModel;
@@ -50,7 +50,7 @@ namespace SCAN
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
             btScanLib.Debug = false; // default
             btScanLib.Enable();
-            Form_Instant_Matching = this;
+            _Form_MatchingInstance = this;
             tbxWorkingDate.Text = myGlobals.matchingDate.ToString("dd/MM/yyyy");
             InitialData();
 
@@ -68,7 +68,7 @@ namespace SCAN
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
             btScanLib.Debug = false; // default
             btScanLib.Enable();
-            Form_Instant_Matching = this;
+            _Form_MatchingInstance = this;
             tbxWorkingDate.Text = myGlobals.matchingDate.ToString("dd/MM/yyyy");
             tbxTAG.Text = TAG;
             tbxModelNoatBox.Text = modelatbox;
@@ -173,7 +173,7 @@ namespace SCAN
                 strModel = string.Empty;
                 // An empty string from the model master lookup means the TAG is unknown; the TAG
                 // box stays empty so the next scan is treated as a TAG again.
-                strModel = GetAccess.Instant.getModelMaster(result);
+                strModel = GetAccess.Instance.getModelMaster(result);
                 if (strModel == string.Empty)
                 {
                     MessageBox.Show("Not found Master");
@@ -282,7 +282,7 @@ namespace SCAN
                 // scanner is unhooked and disabled before the supervisor screen opens, so no scan
                 // reaches this closing form. The box serial is still empty here, so the supervisor
                 // screen gets an empty box serial.
-                if ((Convert.ToInt32(GetAccess.Instant.getduplicatemodel(this.tbxModelNoatBox.Text, result.Trim())) > 0))
+                if ((Convert.ToInt32(GetAccess.Instance.getduplicatemodel(this.tbxModelNoatBox.Text, result.Trim())) > 0))
                 {
                     btScanLib.OnScan -= new ScanEventHandler(btScanLib_OnScan);
                     btScanLib.Disable();
@@ -342,7 +342,7 @@ namespace SCAN
                     productmatching1.UserID = Form_Login._Form_LoginInstance.userName;
                     productmatching1.Status = "OK";
 
-                    StringBuilder AddStr = AddAccess.Instant.getAddScanData(productmatching1);
+                    StringBuilder AddStr = AddAccess.Instance.getAddScanData(productmatching1);
 
                     int flag1 = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                     // A failed insert is reported and the box serial is emptied, so scanning it
@@ -361,7 +361,7 @@ namespace SCAN
                     lblStatus.Text = "OK";
                     // Update forces a repaint before the blocking sleep. Without it the green "OK"
                     // would not be drawn while the UI thread is held.
-                    Form_Instant_Matching.Update();
+                    _Form_MatchingInstance.Update();
                     // Channel 3 is passed in, but SendSignalTowerlight does not use its argument;
                     // it sends the same fixed payload every time.
                     SendSignalTowerlight(3);
@@ -370,7 +370,7 @@ namespace SCAN
                     // blocked.
                     Thread.Sleep(400);
                     Clear();
-                    Form_Instant_Matching.Update();
+                    _Form_MatchingInstance.Update();
                 }
                 else
                 {

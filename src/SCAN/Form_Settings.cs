@@ -26,9 +26,9 @@ namespace SCAN
         {
             InitializeComponent();
         }
-        public static Form_Settings _FormInstanceDatasync = null;
+        public static Form_Settings _FormInstanceSettings = null;
 
-        private void Form_Settings_Load_1(object sender, EventArgs e)
+        private void Form_Settings_Load(object sender, EventArgs e)
         {
             // The layout is drawn for a 480-wide screen and is scaled down on a 240-wide one.
             if (Screen.PrimaryScreen.Bounds.Width == 240)
@@ -40,7 +40,7 @@ namespace SCAN
             this.MaximizeBox = !this.MaximizeBox;
             this.MinimizeBox = !this.MinimizeBox;
             // Set on every load so other forms can reach the current instance.
-            _FormInstanceDatasync = this;
+            _FormInstanceSettings = this;
         }
 
         private void btnMainMenu_Click(object sender, EventArgs e)
@@ -51,7 +51,7 @@ namespace SCAN
             this.Close();
         }
 
-        private void Form_Datasync_KeyDown(object sender, KeyEventArgs e)
+        private void Form_Settings_KeyDown(object sender, KeyEventArgs e)
         {
             // KeyPreview is on, so F4 works whichever control has focus. It matches the button
             // label.
@@ -206,8 +206,8 @@ namespace SCAN
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Form_Settings";
-            this.Load += new System.EventHandler(this.Form_Settings_Load_1);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_Datasync_KeyDown);
+            this.Load += new System.EventHandler(this.Form_Settings_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_Settings_KeyDown);
             this.ResumeLayout(false);
         }
     }

@@ -56,7 +56,7 @@ namespace SCAN
             this.BackColor = color;
         }
 
-        private void ErrorForm_Load(object sender, EventArgs e)
+        private void MsgLeaderScan_Load(object sender, EventArgs e)
         {
             if (Screen.PrimaryScreen.Bounds.Width == 240)
             {
@@ -152,7 +152,7 @@ namespace SCAN
 
                             // get scan data
                             StringBuilder myQueryString;
-                            myQueryString = Data.DataAccess.AddAccess.Instant.getAddScanData(modelPm);
+                            myQueryString = Data.DataAccess.AddAccess.Instance.getAddScanData(modelPm);
 
                             // open db
                             int m_hSQLite = lib.SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
@@ -387,7 +387,7 @@ namespace SCAN
             this.Controls.Add(this.lblmodelatbox);
             this.MaximizeBox = false;
             this.Name = "MsgLeaderScan";
-            this.Load += new System.EventHandler(this.ErrorForm_Load);
+            this.Load += new System.EventHandler(this.MsgLeaderScan_Load);
             this.ResumeLayout(false);
 
         }

@@ -18,7 +18,7 @@ namespace SCAN.Data.DataAccess
         /// <summary>
         /// Every access returns a new instance. The class holds no state, so this is harmless.
         /// </summary>
-        public static AddAccess Instant
+        public static AddAccess Instance
         {
             get
             {

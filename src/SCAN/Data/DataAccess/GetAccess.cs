@@ -14,7 +14,7 @@ namespace SCAN.Data.DataAccess
     public class GetAccess
     {
         #region Constructor
-        public static GetAccess Instant
+        public static GetAccess Instance
         {
             get
             {
