@@ -141,25 +141,25 @@ namespace SCAN
 
             userList = Users.GetInstance();
 
-            List<string> ss = null;
+            List<string> row = null;
 
             using (CsvReader cr = new CsvReader(USER_INFO_FILE))
             {
 
                 Dictionary<string, string> userSource = new Dictionary<string, string>();
 
-                while ((ss = cr.ReadRow()) != null)
+                while ((row = cr.ReadRow()) != null)
                 {
                     Users.User user;
-                    userList.Add(ss[1], user = new Users.User()
+                    userList.Add(row[1], user = new Users.User()
                     {
-                        No = ss[0],
-                        Uid = ss[1],
-                        Password = ss[2],
-                        Fullname = ss[3],
-                        Role = ss[4]
+                        No = row[0],
+                        Uid = row[1],
+                        Password = row[2],
+                        Fullname = row[3],
+                        Role = row[4]
                     });
-                    userSource.Add(ss[0], ss[1]);
+                    userSource.Add(row[0], row[1]);
                 }
 
 
@@ -174,12 +174,12 @@ namespace SCAN
 
 
             Settings = new List<List<string>>();
-            ss = null;
+            row = null;
             using (CsvReader cr = new CsvReader(@"\FlashDisk\BT_FILES\drv1\ACME\in\Settings.csv"))
             {
-                while ((ss = cr.ReadRow()) != null)
+                while ((row = cr.ReadRow()) != null)
                 {
-                    Settings.Add(ss);
+                    Settings.Add(row);
                 }
             }
 

@@ -30,8 +30,8 @@ namespace SCAN
         [DllImportAttribute("coredll.dll")]
         private static extern Int16 GetUserDefaultUILanguage();
 
-        #region Encryption
-        private System.Text.StringBuilder filenameSet;
+        #region OCR settings
+        private System.Text.StringBuilder filenameSetOCR;
         private System.Text.StringBuilder filenameSetBarcode;
         #endregion
 
@@ -98,7 +98,7 @@ namespace SCAN
             this.MaximizeBox = !this.MaximizeBox;
             this.MinimizeBox = !this.MinimizeBox;
 
-            filenameSet = new StringBuilder("\\FlashDisk\\BT_FILES\\drv1\\ACME\\OCRSettingOCROnly.ini");
+            filenameSetOCR = new StringBuilder("\\FlashDisk\\BT_FILES\\drv1\\ACME\\OCRSettingOCROnly.ini");
             filenameSetBarcode = new StringBuilder("\\FlashDisk\\BT_FILES\\drv1\\ACME\\OCRSettingBarcodeOnly.ini");
             // The flow starts at the TAG step, which is read as a barcode.
             ret = Setting.btScanLoadOCRConfig(filenameSetBarcode);
@@ -186,7 +186,7 @@ namespace SCAN
                     // After a TAG is accepted the scanner switches to the OCR-only settings for
                     // reading printed model numbers; Clear reloads the barcode-only settings for
                     // the next TAG.
-                    ret = Setting.btScanLoadOCRConfig(filenameSet);
+                    ret = Setting.btScanLoadOCRConfig(filenameSetOCR);
                     Utility.btScanSetServiceEnable(0);
                     tbxModelNoatBox.Focus();
                     tbxTAG.BackColor = Color.White;
@@ -330,24 +330,24 @@ namespace SCAN
                 if ((this.tbxModelNoatBox.Text.Trim() == this.tbxModelNoatProduct.Text.Trim()) && (this.tbxSerialNoatProduct.Text.Trim() == this.tbxSerialNoatBox.Text.Trim()))
                 {
 
-                    ProductMatching productmatching1 = new ProductMatching();
-                    productmatching1.WorkDate = this.tbxWorkingDate.Text;
-                    productmatching1.TAG = this.tbxTAG.Text;
-                    productmatching1.ModelAtBox = this.tbxModelNoatBox.Text;
-                    productmatching1.ModelAtProduct = this.tbxModelNoatProduct.Text;
-                    productmatching1.SerialAtProduct = this.tbxSerialNoatProduct.Text;
-                    productmatching1.SerialAtBox = this.tbxSerialNoatBox.Text;
+                    ProductMatching productmatching = new ProductMatching();
+                    productmatching.WorkDate = this.tbxWorkingDate.Text;
+                    productmatching.TAG = this.tbxTAG.Text;
+                    productmatching.ModelAtBox = this.tbxModelNoatBox.Text;
+                    productmatching.ModelAtProduct = this.tbxModelNoatProduct.Text;
+                    productmatching.SerialAtProduct = this.tbxSerialNoatProduct.Text;
+                    productmatching.SerialAtBox = this.tbxSerialNoatBox.Text;
                     // Each match is stored as one unit with status "OK".
-                    productmatching1.Qty = "1";
-                    productmatching1.UserID = Form_Login._Form_LoginInstance.userName;
-                    productmatching1.Status = "OK";
+                    productmatching.Qty = "1";
+                    productmatching.UserID = Form_Login._Form_LoginInstance.userName;
+                    productmatching.Status = "OK";
 
-                    StringBuilder AddStr = AddAccess.Instance.getAddScanData(productmatching1);
+                    StringBuilder AddStr = AddAccess.Instance.getAddScanData(productmatching);
 
-                    int flag1 = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
+                    int dbHandle = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
                     // A failed insert is reported and the box serial is emptied, so scanning it
                     // again retries the insert. The OK status and tower signal follow a stored row.
-                    Int32 insert = SQLite.btSQLiteExecute(flag1, AddStr);
+                    Int32 insert = SQLite.btSQLiteExecute(dbHandle, AddStr);
                     if (insert != 0)
                     {
                         MessageBox.Show("Error:" + insert);
@@ -389,10 +389,9 @@ namespace SCAN
         private void SendSignalTowerlight(int _Channel)
         {
             int ret = 0;
-            uint Len = 0;
-            // Len is always 2 here. It is passed as the third argument to btBiComSend, separate
-            // from the payload length.
-            Len = Len + 2;
+            // The channel select passed as the third argument to btBiComSend, separate from the
+            // payload length.
+            uint channel_select = 2;
 
             string strAsciiData = "";  //signal tower accepts only ascii code
             int len = 0;
@@ -414,7 +413,7 @@ namespace SCAN
                 // because the error path only shows a message.
                 intpTxData = Marshal.AllocCoTaskMem(byteAsciiStrArray.Length);
                 Marshal.Copy(byteAsciiStrArray, 0, intpTxData, len);
-                ret = BiCom.btBiComSend(intpTxData, Convert.ToUInt32(len), Convert.ToUInt32(Len));
+                ret = BiCom.btBiComSend(intpTxData, Convert.ToUInt32(len), channel_select);
                     if (ret != 0) //Data send fail
                     MessageBox.Show("Error:" + ret);
 

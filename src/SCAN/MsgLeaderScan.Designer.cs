@@ -101,7 +101,7 @@ namespace SCAN
                 Marshal.Copy(data_buffer, 0, send_data_memory, send_data_memory_length);
 
                 //-----Send-----
-                ret = Bt.CommLib.BiCom.btBiComSend(send_data_memory, Convert.ToUInt32(send_data_memory_length), Convert.ToUInt32(channel_select));
+                ret = Bt.CommLib.BiCom.btBiComSend(send_data_memory, Convert.ToUInt32(send_data_memory_length), channel_select);
                 if (ret != 0) MessageBox.Show("Error:" + ret);
                 Marshal.FreeCoTaskMem(send_data_memory);
             }

@@ -38,7 +38,7 @@ namespace SCAN.Data.DataAccess
         /// </summary>
         public string getduplicatemodel(string _ModelAtBox, string _serialproduct )
         {
-            string model = string.Empty;
+            string count = string.Empty;
             StringBuilder sb = new StringBuilder();
             sb.Append(" select count(ModelAtBox) from ProductMatching ");
             sb.Append(" where ModelAtBox = '" + Sql(_ModelAtBox) + "' and serialatproduct = '" + Sql(_serialproduct) + "'  ");
@@ -52,10 +52,10 @@ namespace SCAN.Data.DataAccess
                 // If several rows come back, the value from the last row wins.
                 foreach (string[] i in lResult)
                 {
-                    model = i[0].ToString();
+                    count = i[0].ToString();
                 }
             }
-            return model;
+            return count;
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace SCAN.Data.DataAccess
         /// </summary>
         public string getreport()
         {
-           string model = string.Empty;
+           string count = string.Empty;
             StringBuilder sb = new StringBuilder();
             sb.Append( " select count(ModelAtBox) from ProductMatching ");
             LogWriter logger = LogWriter.getInstance();
@@ -110,15 +110,15 @@ namespace SCAN.Data.DataAccess
             {
                 foreach (string[] i in lResult)
                 {
-                    model = i[0].ToString();
+                    count = i[0].ToString();
                 }
             }
             
             else
             {
-                model = "0";
+                count = "0";
             }
-            return model;
+            return count;
         }
         #endregion
     }
