@@ -177,22 +177,22 @@ namespace SCAN
                                 fields.Add("");
                             }
                             //bypass header
-                            if (fields[0].ToString().Trim() != "No.")
+                            if (fields[0].Trim() != "No.")
                             {
                                 //do this when found new data row
                                 TankAndMaterialMasterModel model = new TankAndMaterialMasterModel();
                                 // Column order is No, HopperNo, HopperQty, TankQty, MatName, Area,
                                 // MatType, FixNoFixMaster, NoHaveTank, Finish.
-                                model.No = fields[0].ToString().Trim();
-                                model.HopperNo = fields[1].ToString().Trim();
-                                model.HopperQty = fields[2].ToString().Trim();
-                                model.TankQty = fields[3].ToString().Trim();
-                                model.MatName = fields[4].ToString().Trim();
-                                model.Area = fields[5].ToString().Trim();
-                                model.MatType = fields[6].ToString().Trim();
-                                model.FixNoFixMaster = fields[7].ToString().Trim();
-                                model.NoHaveTank = fields[8].ToString().Trim();
-                                model.Finish = fields[9].ToString().Trim();
+                                model.No = fields[0].Trim();
+                                model.HopperNo = fields[1].Trim();
+                                model.HopperQty = fields[2].Trim();
+                                model.TankQty = fields[3].Trim();
+                                model.MatName = fields[4].Trim();
+                                model.Area = fields[5].Trim();
+                                model.MatType = fields[6].Trim();
+                                model.FixNoFixMaster = fields[7].Trim();
+                                model.NoHaveTank = fields[8].Trim();
+                                model.Finish = fields[9].Trim();
 
                                 StringBuilder insert_sql = AddAccess.Instance.getAddTankAndMaterialMaster(model);
                                 int dbHandleInsert = SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);
@@ -255,15 +255,11 @@ namespace SCAN
         {
             /* read export from database */
 
-            List<String[]> cols = new List<String[]>();
-
             List<String[]> export_data = new List<String[]>();
 
             String sql = Schedule.getSuccessWorkbookSql();
 
             SqliteDb.query(sql, ref export_data);
-
-            string yyyy = DateTime.Now.ToString("yyyy").Substring(0, 2);
 
             if (export_data.Count > 0)
             {

@@ -150,8 +150,7 @@ namespace SCAN
 
                 while ((row = cr.ReadRow()) != null)
                 {
-                    Users.User user;
-                    userList.Add(row[1], user = new Users.User()
+                    userList.Add(row[1], new Users.User()
                     {
                         No = row[0],
                         Uid = row[1],

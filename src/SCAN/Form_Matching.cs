@@ -170,7 +170,6 @@ namespace SCAN
             if ((this.tbxTAG.Text.Trim()==string.Empty) && (this.tbxModelNoatBox.Text.Trim() == string.Empty) && (this.tbxModelNoatProduct.Text.Trim() == string.Empty) && (this.tbxSerialNoatProduct.Text.Trim() == string.Empty) && (this.tbxSerialNoatBox.Text.Trim() == string.Empty))
             {
                 //  Scan the TAG
-                strModel = string.Empty;
                 // An empty string from the model master lookup means the TAG is unknown; the TAG
                 // box stays empty so the next scan is treated as a TAG again.
                 strModel = GetAccess.Instance.getModelMaster(result);

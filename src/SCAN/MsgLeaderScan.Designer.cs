@@ -129,7 +129,6 @@ namespace SCAN
 
             List<string> row;
             CsvReadWrite.CsvReader stream = new CsvReadWrite.CsvReader(Form_Login._Form_LoginInstance.USER_INFO_FILE);
-            Dictionary<string, string> tableDB = new Dictionary<string, string>();
             try
             {
                 while ((row = stream.ReadRow()) != null)
@@ -151,8 +150,7 @@ namespace SCAN
                             modelPm.Status = this.lblMessage.Text;
 
                             // get scan data
-                            StringBuilder myQueryString;
-                            myQueryString = Data.DataAccess.AddAccess.Instance.getAddScanData(modelPm);
+                            StringBuilder myQueryString = Data.DataAccess.AddAccess.Instance.getAddScanData(modelPm);
 
                             // open db
                             int m_hSQLite = lib.SqliteDb.openDB(Form_Login._Form_LoginInstance.DB_FILE);

@@ -95,10 +95,8 @@ namespace SCAN.lib
         /// <param name="msg">event message</param>
         protected override void WndProc(ref Microsoft.WindowsCE.Forms.Message msg)
         {
-            int i = msg.Msg;
-
             const int BT_MSG_SCAN = 848;
-            switch (i)
+            switch (msg.Msg)
             {
                 case BT_MSG_SCAN:
                     // Only BT_MSG_SCAN with WParam 0 triggers a read. Every message, handled or
