@@ -103,7 +103,7 @@ namespace SCAN
             BiCom.btBiComDisconnect();
 
             int ret = BiCom.btBiComConnect(target, 30000);
-            if (ret != 0)
+            if (ret != btConst.BTRET_OK)
             {
                 MessageBox.Show("Error Connect Bluetooth");
                 btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);

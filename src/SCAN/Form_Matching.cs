@@ -123,7 +123,7 @@ namespace SCAN
                 // This waits up to 30000 ms for the connection. Any nonzero result returns to the
                 // menu and closes this form after unhooking the scanner.
                 int value = BiCom.btBiComConnect(new BT_BLUETOOTH_TARGET { name = Name, addr = Address }, 30000);
-                if (value != 0)
+                if (value != btConst.BTRET_OK)
                 {
                     MessageBox.Show("Error Connect Bluetooth");
                     // A new delegate instance can be used for removal, because delegate removal
@@ -413,7 +413,7 @@ namespace SCAN
                 intpTxData = Marshal.AllocCoTaskMem(byteAsciiStrArray.Length);
                 Marshal.Copy(byteAsciiStrArray, 0, intpTxData, len);
                 ret = BiCom.btBiComSend(intpTxData, Convert.ToUInt32(len), channel_select);
-                    if (ret != 0) //Data send fail
+                    if (ret != btConst.BTRET_OK) //Data send fail
                     MessageBox.Show("Error:" + ret);
 
                 Marshal.FreeCoTaskMem(intpTxData);

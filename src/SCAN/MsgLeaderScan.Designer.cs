@@ -102,7 +102,7 @@ namespace SCAN
 
                 //-----Send-----
                 ret = Bt.CommLib.BiCom.btBiComSend(send_data_memory, Convert.ToUInt32(send_data_memory_length), channel_select);
-                if (ret != 0) MessageBox.Show("Error:" + ret);
+                if (ret != Bt.CommLib.btConst.BTRET_OK) MessageBox.Show("Error:" + ret);
                 Marshal.FreeCoTaskMem(send_data_memory);
             }
         }

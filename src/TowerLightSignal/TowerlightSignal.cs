@@ -28,7 +28,7 @@ namespace TowerLightSignal
             BiCom.btBiComDisconnect();
 
             int ret = BiCom.btBiComConnect(target, 30000);
-            if (ret != 0)
+            if (ret != btConst.BTRET_OK)
             {
                 MessageBox.Show("Error Connect Bluetooth");
             }
