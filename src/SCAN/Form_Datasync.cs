@@ -208,9 +208,6 @@ namespace SCAN
             {
                 MessageBox.Show(ex.Message);
             }
-            finally
-            {
-            }
 
             SqliteDb.closeDB();
         }
